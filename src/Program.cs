@@ -21,7 +21,7 @@ namespace Noticer
         /// </summary>
         public void ResetCounter()
         {
-            counter = new ushort();
+            counter = 0;
         }
         /// <summary>
         /// return true if counter equal to duration
